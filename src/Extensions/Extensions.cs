@@ -98,7 +98,7 @@ namespace FFVI.Extensions {
 		}
 	}
 
-	public static class StringExtensions {
+	public static partial class StringExtensions {
 		/// <summary>
 		/// Case-insensitive multiplicative hash that wraps on overflow; "a" gives 97, "ab" gives
 		/// 97*575+98 = 55873. Null or empty gives 0.

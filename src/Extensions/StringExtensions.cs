@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace FFVI.Extensions
 {
-    internal static class StringExtensions
+    public static partial class StringExtensions
     {
         public static string NullToEmpty(this string str)
         {
@@ -29,7 +29,7 @@ namespace FFVI.Extensions
             return str.Insert(index, replacement).Remove(index + replacement.Length, replacement.Length);
         }
 
-        public static UInt32 GetHash(this String str)
+        public static UInt32 GetRotatingHash(this String str)
         {
             // Null and empty names both hash to 0.
             if (string.IsNullOrEmpty(str))
