@@ -31,7 +31,7 @@ namespace FFVI.Extensions {
 			}
 			// Steps back one byte so the flag is left for the next read; the flag itself is never
 			// included in the result.
-			if(!r.EndOfStream) {
+			if(next == flag) {
 				r.BaseStream.Position -= 1;
 			}
 			byte[] b = ms.ToArray();
