@@ -66,10 +66,12 @@ namespace FFVI.Extensions {
 		}
 
 		public static byte[] ExtendByte4(this uint value) {
-			// Values of 0xFFFFFF and above come back in BitConverter's machine order, smaller ones
-			// big-endian, so the byte order depends on the value.
+			// Values of 0xFFFFFF and above come back in BitConverter's machine order reversed, as
+			// ConvertToValue4bytesHex reads them; smaller ones big-endian.
 			if(value >= 0xFFFFFF) {
-				return BitConverter.GetBytes(value);
+				byte[] bytes = BitConverter.GetBytes(value);
+				Array.Reverse(bytes);
+				return bytes;
 			}
 			byte[] values = new byte[] { 0x00, 0x00, 0x00, 0x00 };
 			uint m = 0xFF;

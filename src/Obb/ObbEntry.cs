@@ -31,7 +31,7 @@ namespace FFVI.Obb
         /// <param name="decompress">True to attempt to decompress the contents of the entry, if they happen to be compressed</param>
         public override void SaveTo(string directoryPath, bool decompress = true)
         {
-            (ParentArchive as Obb).SaveEntry(this, directoryPath, true, decompress);
+            (ParentArchive as Obb ?? new Obb()).SaveEntry(this, directoryPath, true, decompress);
         }
     }
 }

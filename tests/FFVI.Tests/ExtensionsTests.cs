@@ -12,5 +12,19 @@ namespace FFVI.Tests {
 				Assert.Equal(1u, reader.Read4BytesUInt32());
 			}
 		}
+
+		[Fact]
+		public void Write4BytesUInt32ReadsBack() {
+			MemoryStream ms = new MemoryStream();
+			using(var writer = new StreamWriter(ms, leaveOpen: true)) {
+				writer.Write4BytesUInt32(0x12345678);
+				writer.Write4BytesUInt32(0x102);
+			}
+			ms.Position = 0;
+			using(var reader = new StreamReader(ms)) {
+				Assert.Equal(0x12345678u, reader.Read4BytesUInt32());
+				Assert.Equal(0x102u, reader.Read4BytesUInt32());
+			}
+		}
 	}
 }
