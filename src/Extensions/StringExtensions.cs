@@ -43,12 +43,12 @@ namespace FFVI.Extensions
             {
                 char c = str[i];
                 character_sum += c;
-                int s2 = (character_sum & 31); // Modulo 32
-                int s2_complement = 32 - (s2);
+                int shift = character_sum & 31; // Modulo 32
+                int shift_complement = 32 - shift;
                 // Only the top bits of c that the left shift would push past 32 bits are wrapped
                 // into the low end; the & 255 keeps just the low byte of them.
-                int carried = c >> s2_complement & 255;
-                int shifted = (int)c << s2;
+                int carried = c >> shift_complement & 255;
+                int shifted = c << shift;
                 int rotated = carried | shifted;
                 // Additions may overflow and wrap, since the project is not compiled as checked,
                 // so the cast below keeps the full 32-bit pattern.
