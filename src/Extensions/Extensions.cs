@@ -9,8 +9,7 @@ namespace FFVI.Extensions {
 	/// </summary>
 	public static class StreamReaderExtensions {
 		public static uint Read4BytesUInt32(this StreamReader r) {
-			byte[] b = r.ReadBytes(4);
-			return b.ConvertToValue4bytesHex();
+			return r.ReadBytes(4).ConvertToValue4bytesHex();
 		}
 
 		private static byte[] ReadBytes(this StreamReader r, int amount) {
@@ -42,8 +41,7 @@ namespace FFVI.Extensions {
 
 	public static class StreamWriterExtensions {
 		public static void Write4BytesUInt32(this StreamWriter w, uint value) {
-			byte[] bytes = value.ExtendByte4();
-			w.WriteBytes(bytes);
+			w.WriteBytes(value.ExtendByte4());
 		}
 
 		private static void WriteBytes(this StreamWriter w, byte[] bytes) {
@@ -95,8 +93,7 @@ namespace FFVI.Extensions {
 		}
 
 		public static uint ConvertToValue4bytes(this byte[] bytes) {
-			uint value = BitConverter.ToUInt32(bytes, 0);
-			return value;
+			return BitConverter.ToUInt32(bytes, 0);
 		}
 	}
 
